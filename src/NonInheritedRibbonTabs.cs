@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	internal class NonInheritedRibbonTabs
+	{
+	}
+}

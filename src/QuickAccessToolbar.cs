@@ -1,0 +1,9 @@
+using System;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	[Serializable]
+	internal class QuickAccessToolbar
+	{
+	}
+}
