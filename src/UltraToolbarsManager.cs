@@ -55,7 +55,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		public ContainerControl DockWithinContainer
 		{
 			get { return this.dockWithinContainer; }
-			set { this.dockWithinContainer = value; }
+			set
+			{
+				if ( this.dockWithinContainer != null )
+					this.dockWithinContainer.SizeChanged -= new EventHandler( this.OnDockWithinContainerSizeChanged );
+
+				this.dockWithinContainer = value;
+
+				if ( this.dockWithinContainer != null )
+					this.dockWithinContainer.SizeChanged += new EventHandler( this.OnDockWithinContainerSizeChanged );
+			}
 		}
 
 		/// <summary>
@@ -142,5 +151,15 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		#endregion // Internal
+
+		#region Event Handlers
+
+		private void OnDockWithinContainerSizeChanged( object sender, EventArgs e )
+		{
+			if ( this.ribbon != null )
+				this.ribbon.VerifyAutoCollapseState();
+		}
+
+		#endregion // Event Handlers
 	}
 }

@@ -105,6 +105,31 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 		}
 
 		[Fact]
+		public void RibbonCollapsesWithTheFormAndComesBack()
+		{
+			using ( Form form = new Form() )
+			{
+				UltraToolbarsManager manager = new UltraToolbarsManager();
+				Ribbon ribbon = manager.Ribbon;
+
+				form.Size = new Size( 800, 600 );
+				manager.DockWithinContainer = form;
+				ribbon.Visible = true;
+
+				form.Width = 200;
+				Assert.False( ribbon.Visible );
+
+				form.Width = 800;
+				Assert.True( ribbon.Visible );
+
+				ribbon.Visible = false;
+				form.Width = 200;
+				form.Width = 800;
+				Assert.False( ribbon.Visible );
+			}
+		}
+
+		[Fact]
 		public void CaptionAreaAppearancesAreSeparate()
 		{
 			Ribbon ribbon = new UltraToolbarsManager().Ribbon;
