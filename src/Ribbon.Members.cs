@@ -137,6 +137,40 @@ namespace Infragistics.Win.UltraWinToolbars
 		#region Tabs
 
 		/// <summary>
+		/// Gets the <see cref="RibbonTab"/> objects of this <see cref="Ribbon"/>.
+		/// </summary>
+		public RibbonTabCollection Tabs
+		{
+			get
+			{
+				if ( this.tabs == null )
+				{
+					this.tabs = new RibbonTabCollection( this );
+					this.tabs.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+
+				return this.tabs;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the selected tab; a minimized ribbon selects it again when restored.
+		/// </summary>
+		public RibbonTab SelectedTab
+		{
+			get { return this.selectedTab; }
+			set
+			{
+				this.selectedTab = value;
+
+				if ( !this.isMinimized )
+					this.InitializeTabManagerSelectedTab( value, true );
+
+				this.NotifyPropChange( PropertyIds.SelectedTab );
+			}
+		}
+
+		/// <summary>
 		/// Returns true if the tabs should be serialized in the code gen.
 		/// </summary>
 		public bool ShouldSerializeTabs()

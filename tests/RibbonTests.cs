@@ -235,6 +235,28 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 		}
 
 		[Fact]
+		public void MinimizingClearsTheTabStripAndRestoringSelectsTheTabAgain()
+		{
+			UltraToolbarsManager manager = new UltraToolbarsManager();
+			Ribbon ribbon = manager.Ribbon;
+
+			ribbon.Tabs.Add( "Home" );
+			RibbonTab second = ribbon.Tabs.Add( "Insert" );
+			ribbon.SelectedTab = second;
+			manager.InternalSetActiveTool( "tool", false, false );
+			manager.ToolOwnerWithCapture = "owner";
+
+			ribbon.IsMinimized = true;
+			Assert.Same( second, ribbon.SelectedTab );
+			Assert.Null( ribbon.TabManager.SelectedTabItem );
+			Assert.Null( manager.ActiveTool );
+			Assert.Null( manager.ToolOwnerWithCapture );
+
+			ribbon.IsMinimized = false;
+			Assert.Same( second, ribbon.TabManager.SelectedTabItem );
+		}
+
+		[Fact]
 		public void SerializedRibbonComesBackWithItsSettings()
 		{
 			Ribbon ribbon = new UltraToolbarsManager().Ribbon;
@@ -247,6 +269,7 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 			ribbon.IsMinimized = true;
 			ribbon.CaptionAreaAppearance.BackColor = Color.Red;
 			ribbon.ContextualTabGroups.Add( "Context" );
+			ribbon.SelectedTab = ribbon.Tabs.Add( "Home" );
 			ribbon.ApplicationMenu.Tag = "menu";
 			ribbon.GroupSettings.Tag = "settings";
 			ribbon.Tag = "ribbon";
@@ -271,15 +294,18 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 			Assert.True( copy.IsMinimized );
 			Assert.Equal( Color.Red, copy.CaptionAreaAppearance.BackColor );
 			Assert.Equal( "Context", copy.ContextualTabGroups[ 0 ].Key );
+			Assert.Equal( 1, copy.Tabs.Count );
+			Assert.Equal( "Home", copy.SelectedTab.Key );
 			Assert.Equal( "menu", copy.ApplicationMenu.Tag );
 			Assert.Equal( "settings", copy.GroupSettings.Tag );
 			Assert.Equal( "ribbon", copy.Tag );
 
 			List<PropChangeInfo> changes = Record( copy );
 			copy.ContextualTabGroups.Add( "More" );
+			copy.Tabs.Add( "More" );
 			copy.ApplicationMenu.NotifyPropChange( PropertyIds.Caption );
 			copy.GroupSettings.NotifyPropChange( PropertyIds.Caption );
-			Assert.Equal( 3, changes.Count );
+			Assert.Equal( 4, changes.Count );
 		}
 	}
 }
