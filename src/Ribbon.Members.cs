@@ -90,6 +90,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		internal void InitializeInheritedContextualTabGroups()
+		{
+			if ( this.contextualTabGroups == null )
+				return;
+
+			for ( int i = 0; i < this.contextualTabGroups.Count; i++ )
+			{
+				this.contextualTabGroups[ i ].Inherited = true;
+				this.hasInheritedContextualTabGroups = true;
+			}
+		}
+
 		internal void ClearItemWithFocus()
 		{
 			this.itemWithFocus = null;

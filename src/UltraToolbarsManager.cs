@@ -97,6 +97,22 @@ namespace Infragistics.Win.UltraWinToolbars
 			set { this.style = value; }
 		}
 
+		/// <summary>
+		/// Gets or sets the component's site. Contextual tab groups that the ribbon holds when a
+		/// design-time site is set came from a base form's code, and are marked as inherited.
+		/// </summary>
+		public override ISite Site
+		{
+			get { return base.Site; }
+			set
+			{
+				base.Site = value;
+
+				if ( value != null && value.DesignMode && this.ribbon != null )
+					this.ribbon.InitializeInheritedContextualTabGroups();
+			}
+		}
+
 		#endregion // Public Properties
 
 		#region Internal

@@ -13,6 +13,16 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 {
 	public class RibbonTests
 	{
+		// The designer's part: a site in design mode.
+		private class DesignSite : ISite
+		{
+			public IComponent Component { get { return null; } }
+			public IContainer Container { get { return null; } }
+			public bool DesignMode { get { return true; } }
+			public string Name { get; set; }
+			public object GetService( Type serviceType ) { return null; }
+		}
+
 		private static List<PropChangeInfo> Record( SubObjectBase source )
 		{
 			List<PropChangeInfo> changes = new List<PropChangeInfo>();
@@ -145,6 +155,45 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 			ribbon.ResetCaptionAreaAppearance();
 			Assert.False( ribbon.HasCaptionAreaAppearance );
 			Assert.True( ribbon.HasCaptionAreaActiveAppearance );
+		}
+
+		[Fact]
+		public void ContextualTabGroupsAreAddedAndReset()
+		{
+			Ribbon ribbon = new UltraToolbarsManager().Ribbon;
+
+			ribbon.ContextualTabGroups.Add( "A" );
+			Assert.True( ribbon.ShouldSerializeContextualTabGroups() );
+
+			ribbon.ResetContextualTabGroups();
+			Assert.False( ribbon.ShouldSerializeContextualTabGroups() );
+		}
+
+		[Fact]
+		public void InheritedContextualTabGroupsStayAtDesignTime()
+		{
+			UltraToolbarsManager manager = new UltraToolbarsManager();
+			Ribbon ribbon = manager.Ribbon;
+
+			ribbon.ContextualTabGroups.Add( "A" );
+			ribbon.ContextualTabGroups.Add( "B" );
+			manager.Site = new DesignSite();
+			ribbon.ContextualTabGroups.Add( "C" );
+
+			Assert.Equal( 1, ribbon.NonInheritedContextualTabGroups.Count );
+			Assert.False( ShouldSerialize( ribbon, "NonInheritedContextualTabGroups" ) );
+
+			ribbon.Tabs.Add( "Home" );
+			Assert.True( ShouldSerialize( ribbon, "NonInheritedContextualTabGroups" ) );
+
+			ribbon.ResetContextualTabGroups();
+			Assert.Equal( 2, ribbon.ContextualTabGroups.Count );
+			Assert.Equal( "B", ribbon.ContextualTabGroups[ 1 ].Key );
+
+			ribbon.ContextualTabGroups.Add( "D" );
+			ribbon.ResetNonInheritedContextualTabGroups();
+			Assert.Equal( 2, ribbon.ContextualTabGroups.Count );
+			Assert.Equal( 0, ribbon.NonInheritedContextualTabGroups.Count );
 		}
 
 		[Fact]
