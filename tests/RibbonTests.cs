@@ -196,50 +196,42 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 			Assert.Equal( 0, ribbon.NonInheritedContextualTabGroups.Count );
 		}
 
+		// Made on first get, serialized only with state, reset without being made, and hooked to the ribbon.
+		private static void AssertSerializedOnlyWithState( Ribbon ribbon, Func<SubObjectBase> get, Func<bool> has, Func<bool> shouldSerialize, Action reset )
+		{
+			List<PropChangeInfo> changes = Record( ribbon );
+
+			reset();
+			Assert.False( has() );
+
+			SubObjectBase subObject = get();
+			Assert.Same( subObject, get() );
+			Assert.False( shouldSerialize() );
+
+			subObject.Tag = "state";
+			Assert.True( shouldSerialize() );
+
+			reset();
+			Assert.False( shouldSerialize() );
+
+			subObject.NotifyPropChange( PropertyIds.Caption );
+			Assert.Same( subObject, Assert.Single( changes ).Trigger.Source );
+		}
+
 		[Fact]
 		public void ApplicationMenuIsSerializedOnlyWithState()
 		{
 			Ribbon ribbon = new UltraToolbarsManager().Ribbon;
-			List<PropChangeInfo> changes = Record( ribbon );
 
-			ribbon.ResetApplicationMenu();
-			Assert.False( ribbon.HasApplicationMenu );
-
-			ApplicationMenu menu = ribbon.ApplicationMenu;
-			Assert.Same( menu, ribbon.ApplicationMenu );
-			Assert.False( ribbon.ShouldSerializeApplicationMenu() );
-
-			menu.Tag = "state";
-			Assert.True( ribbon.ShouldSerializeApplicationMenu() );
-
-			ribbon.ResetApplicationMenu();
-			Assert.False( ribbon.ShouldSerializeApplicationMenu() );
-
-			menu.NotifyPropChange( PropertyIds.Caption );
-			Assert.Same( menu, Assert.Single( changes ).Trigger.Source );
+			AssertSerializedOnlyWithState( ribbon, () => ribbon.ApplicationMenu, () => ribbon.HasApplicationMenu, ribbon.ShouldSerializeApplicationMenu, ribbon.ResetApplicationMenu );
 		}
 
 		[Fact]
 		public void GroupSettingsAreSerializedOnlyWithState()
 		{
 			Ribbon ribbon = new UltraToolbarsManager().Ribbon;
-			List<PropChangeInfo> changes = Record( ribbon );
 
-			ribbon.ResetGroupSettings();
-			Assert.False( ribbon.HasGroupSettings );
-
-			RibbonGroupSettings settings = ribbon.GroupSettings;
-			Assert.Same( settings, ribbon.GroupSettings );
-			Assert.False( ribbon.ShouldSerializeGroupSettings() );
-
-			settings.Tag = "state";
-			Assert.True( ribbon.ShouldSerializeGroupSettings() );
-
-			ribbon.ResetGroupSettings();
-			Assert.False( ribbon.ShouldSerializeGroupSettings() );
-
-			settings.NotifyPropChange( PropertyIds.Caption );
-			Assert.Same( settings, Assert.Single( changes ).Trigger.Source );
+			AssertSerializedOnlyWithState( ribbon, () => ribbon.GroupSettings, () => ribbon.HasGroupSettings, ribbon.ShouldSerializeGroupSettings, ribbon.ResetGroupSettings );
 		}
 
 		[Fact]
