@@ -365,13 +365,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				if ( null == this.accessibleObject )
 				{
-					// When a toolbars manager exists, the manager's object is returned on every
-					// call and is never cached in accessibleObject; only the ownerless path
-					// caches.
+					// When a toolbars manager exists, the manager makes the object; either way it
+					// is cached, so every read returns the same object.
 					if ( null != this.ToolbarsManager )
-						return this.ToolbarsManager.CreateAccessibilityInstance( this );
-					
-					this.accessibleObject = new RibbonAccessibleObject( this ).AccessibleObject;
+						this.accessibleObject = this.ToolbarsManager.CreateAccessibilityInstance( this );
+					else
+						this.accessibleObject = new RibbonAccessibleObject( this ).AccessibleObject;
 				}
 
 				return this.accessibleObject;

@@ -75,6 +75,7 @@ namespace Infragistics.Win.UltraWinToolbars.Tests
 			ribbon.AccessibleDescription = "Main ribbon";
 
 			Assert.Equal( "Main ribbon", ribbon.AccessibilityObject.Description );
+			Assert.Same( ribbon.AccessibilityObject, ribbon.AccessibilityObject );
 			Assert.Equal( PropertyIds.AccessibleName, Assert.Single( changes ).PropId );
 			Assert.True( ribbon.ShouldSerializeAccessibleDescription() );
 
