@@ -851,9 +851,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		public void ResetGroupBorderStyle( )
 		{
-			// The field is set directly, so unlike the setter this raises no property change and
-			// does not dirty the metrics.
-			this.groupBorderStyle = UIElementBorderStyle.Default;
+			// Goes through the setter, so the metrics are dirtied and the change is notified.
+			this.GroupBorderStyle = UIElementBorderStyle.Default;
 		}
 
 		/// <summary>
