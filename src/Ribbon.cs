@@ -88,7 +88,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		private string accessibleDescription = null;
 		private System.Windows.Forms.AccessibleObject accessibleObject = null;
 
-		// Acccessibility Objects.
+		// Accessibility Objects.
 		System.Windows.Forms.AccessibleObject ribbonCaptionAreaAccessibilityObject = null;
 		System.Windows.Forms.AccessibleObject ribbonCaptionMinimizeButtonAccessibilityObject = null;
 		System.Windows.Forms.AccessibleObject ribbonCaptionMaximizeButtonAccessibilityObject = null;
@@ -207,7 +207,7 @@ namespace Infragistics.Win.UltraWinToolbars
             }
         }
 
-        #region CapttionResolved methods
+        #region CaptionResolved methods
 
         internal string CaptionActiveResolved
         {
